@@ -228,6 +228,24 @@ using System.CodeDom.Compiler;
     }
 namespace program
 {
+  public struct cell
+  {
+    public bool Bomb;
+    public int Numb;
+    public bool Closed;
+    public bool Flag;
+    public bool Question;
+    public bool Revelation;
+    public cell(bool Bomb, int Numb, bool Closed, bool Flag, bool Question, bool Revelation)
+    {
+      this.Bomb = Bomb;
+      this.Numb = Numb;
+      this.Closed = Closed;
+      this.Flag = Flag;
+      this.Question = Question;
+      this.Revelation = Revelation;
+    }
+  }
   [PABCUsing("System", "System.Collections.Generic", "System.Collections",
     "System.IO", "System.Runtime.InteropServices", "System.Drawing", "System.Drawing.Drawing2D",
     "System.Windows.Forms", "System.Threading")]
@@ -244,6 +262,8 @@ namespace program
     public static int[,] nnn;
     public static bool defeat;
     public static int BN;
+    public static string[] img;
+    public static GraphABC.Picture[] pic;
     public static bool __Initialized__ = false;
     [STAThread]
     public static void Main()
@@ -379,9 +399,9 @@ namespace program
           int fin__ = 1;
           for (i = -1; i <= fin__; i++)
           {
-            // The recursion stops on revealed cells. The border ring must report Revelation as
-            // set, or the fill would step to index -1 or 12. A zero cell has no mine neighbours,
-            // so the fill never opens a mine.
+            // The recursion stops on revealed cells. A border cell is only marked: its Numb -1
+            // is neither 0 nor above, so the fill never steps past it to index -1 or 12. A zero
+            // cell has no mine neighbours, so the fill never opens a mine.
             if (!field[x + j - 0, y + i - 0].Revelation)
               empty(x + j, y + i);
           }
