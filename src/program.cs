@@ -83,7 +83,10 @@ using System.CodeDom.Compiler;
                         System.Text.StringBuilder sb = new System.Text.StringBuilder();
                         char c = this.read_symbol();
                         if ((c != '\r') && (c != '\n'))
+                        {
                             sb.Append(c);
+                            c = (char)this.peek();
+                        }
                         while ((c != '\r') && (c != '\n'))
                         {
                             c = this.read_symbol();
