@@ -337,7 +337,7 @@ namespace program
                 break;
             x++;
           }
-        if (win)
+        if ((win) && (!defeat))
         {
           GraphABC.GraphABC.TextOut(0,20, "VICTORY!!!");
         }

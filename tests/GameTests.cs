@@ -11,6 +11,11 @@ public class GameTests
 {
   public GameTests()
   {
+    NewGame();
+  }
+
+  static void NewGame()
+  {
     Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
     foreach (var f in typeof(Program).GetFields(BindingFlags.Public | BindingFlags.Static))
       if (!f.IsLiteral && f.Name != "__Initialized__")
@@ -47,11 +52,16 @@ public class GameTests
         Program.field[x, y] = new cell(x == 10, x == 9 ? (y == 1 || y == 10 ? 2 : 3) : 0, true, false, false, false);
   }
 
-  static bool TextAtVictoryLine()
+  // Dark pixels on the text line drawn at y, past where text would end: "VICTORY!!!" past
+  // "DEFEAT", or a stale digit past the flag counter.
+  static bool TextPast(string text, int y)
   {
-    for (int x = 0; x < 80; x++)
-      for (int y = 21; y < 34; y++)
-        if (GraphABC.GraphABC.surface.GetPixel(x, y).R < 128)
+    int from;
+    using (var g = Graphics.FromImage(GraphABC.GraphABC.surface))
+      from = (int)g.MeasureString(text, GraphABC.GraphABC.window.Font).Width + 1;
+    for (int x = from; x < from + 40; x++)
+      for (int row = y + 1; row < y + 14; row++)
+        if (GraphABC.GraphABC.surface.GetPixel(x, row).R < 128)
           return true;
     return false;
   }
@@ -164,6 +174,14 @@ public class GameTests
     Assert.Equal(Picture("nobomb.png"), Shown(1, 1));
     Click(1, 5, 1);
     Assert.False(Program.field[1, 5].Revelation);
+    NewGame();
+    Click(5, 5, 1);
+    LayColumn10();
+    for (int row = 1; row <= 9; row++)
+      Click(10, row, 2);
+    Click(10, 10, 1);
+    Assert.True(Program.defeat);
+    Assert.False(TextPast("DEFEAT", 20));
   }
 
   [Fact]
@@ -173,8 +191,8 @@ public class GameTests
     LayColumn10();
     for (int row = 1; row <= 9; row++)
       Click(10, row, 2);
-    Assert.False(TextAtVictoryLine());
+    Assert.False(TextPast("DEFEAT", 20));
     Click(10, 10, 2);
-    Assert.True(TextAtVictoryLine());
+    Assert.True(TextPast("DEFEAT", 20));
   }
 }
