@@ -43,12 +43,12 @@ namespace GraphABC
       window.Invalidate();
     }
 
-    // Black text on an opaque white background.
+    // Black text on an opaque white background, trailing spaces included.
     public static void TextOut(int x, int y, string s)
     {
       using (var g = Graphics.FromImage(surface))
       {
-        var size = g.MeasureString(s, window.Font);
+        var size = g.MeasureString(s, window.Font, PointF.Empty, new StringFormat(StringFormatFlags.MeasureTrailingSpaces));
         g.FillRectangle(Brushes.White, x, y, size.Width, size.Height);
         g.DrawString(s, window.Font, Brushes.Black, x, y);
       }

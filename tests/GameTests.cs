@@ -157,6 +157,7 @@ public class GameTests
     Click(2, 2, 2);
     Assert.False(Program.field[2, 2].Flag);
     Assert.Equal(0, Program.flags);
+    Assert.False(TextPast("Flags left 0", 0));
   }
 
   [Fact]
