@@ -15,6 +15,7 @@ namespace GraphABC
     public static Action<int, int, int> OnMouseDown;
     internal static Form window;
     internal static Bitmap surface;
+    private static readonly StringFormat trailingSpaces = new StringFormat(StringFormatFlags.MeasureTrailingSpaces);
 
     public static void SetWindowSize(int w, int h)
     {
@@ -48,7 +49,7 @@ namespace GraphABC
     {
       using (var g = Graphics.FromImage(surface))
       {
-        var size = g.MeasureString(s, window.Font, PointF.Empty, new StringFormat(StringFormatFlags.MeasureTrailingSpaces));
+        var size = g.MeasureString(s, window.Font, PointF.Empty, trailingSpaces);
         g.FillRectangle(Brushes.White, x, y, size.Width, size.Height);
         g.DrawString(s, window.Font, Brushes.Black, x, y);
       }
