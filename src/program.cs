@@ -296,7 +296,7 @@ namespace program
             if (!(xs > fin__1))
               for (;;)
               {
-                if (field[ys - 0, xs - 0].Bomb)
+                if (field[ys, xs].Bomb)
                   bn++;
                 if(xs == fin__1)
                     break;
@@ -327,7 +327,7 @@ namespace program
               {
                 // Victory needs every mine flagged; unopened safe cells do not matter. Since flags
                 // are capped at BN, all BN flags must sit on mines.
-                if ((field[x - 0, y - 0].Bomb) && (!field[x - 0, y - 0].Flag))
+                if ((field[x, y].Bomb) && (!field[x, y].Flag))
                   win = false;
                 if(y == fin__1)
                     break;
@@ -384,13 +384,13 @@ namespace program
     }
     public static void empty(int x, int y)
     {
-      field[x - 0, y - 0].Revelation = true;
-      if (field[x - 0, y - 0].Numb == 0)
+      field[x, y].Revelation = true;
+      if (field[x, y].Numb == 0)
       {
         // Revealing a flagged cell removes the flag and returns it to the counter.
-        if (field[x - 0, y - 0].Flag)
+        if (field[x, y].Flag)
         {
-          field[x - 0, y - 0].Flag = !field[x - 0, y - 0].Flag;
+          field[x, y].Flag = !field[x, y].Flag;
           flags++;
         }
         PABCSystem.PABCSystem.Sleep(20);
@@ -405,21 +405,21 @@ namespace program
             // The recursion stops on revealed cells. A border cell is only marked: its Numb -1
             // is neither 0 nor above, so the fill never steps past it to index -1 or 12. A zero
             // cell has no mine neighbours, so the fill never opens a mine.
-            if (!field[x + j - 0, y + i - 0].Revelation)
+            if (!field[x + j, y + i].Revelation)
               empty(x + j, y + i);
           }
         }
       }
-      else if (field[x - 0, y - 0].Numb > 0)
+      else if (field[x, y].Numb > 0)
       {
-        if (field[x - 0, y - 0].Flag)
+        if (field[x, y].Flag)
         {
-          field[x - 0, y - 0].Flag = !field[x - 0, y - 0].Flag;
+          field[x, y].Flag = !field[x, y].Flag;
           flags++;
         }
         PABCSystem.PABCSystem.Sleep(20);
         // The picture index is the same Numb + 6 - 1 offset as in MouseDown_.
-        Draw(pic[field[x - 0, y - 0].Numb + 6 - 1], (x - 1) * 50, y * 50);
+        Draw(pic[field[x, y].Numb + 6 - 1], (x - 1) * 50, y * 50);
       }
     }
     public static void MouseDown_(int x, int y, int button)
@@ -487,11 +487,11 @@ namespace program
                   // next, then every non-mine cell gets its count.
                   if ((i == start_x) && (j == start_y))
                   {
-                    field[i - 0, j - 0] = new cell(false, 0, true, false, false, false);
+                    field[i, j] = new cell(false, 0, true, false, false, false);
                   }
                   else if ((i == 0) || (i == 11) || (j == 0) || (j == 11))
                   {
-                    field[i - 0, j - 0] = new cell(true, - 1, true, false, false, false);
+                    field[i, j] = new cell(true, - 1, true, false, false, false);
                   }
                   if(j == fin__2)
                       break;
@@ -506,7 +506,7 @@ namespace program
           if (!(num > fin__3))
             for (;;)
             {
-              field[bombs[num - 1,0] - 0, bombs[num - 1,1] - 0] = new cell(true, 0, true, false, false, false);
+              field[bombs[num - 1,0], bombs[num - 1,1]] = new cell(true, 0, true, false, false, false);
               if(num == fin__3)
                   break;
               num++;
@@ -521,7 +521,7 @@ namespace program
               if (!(k > fin__5))
                 for (;;)
                 {
-                  if (!field[z - 0, k - 0].Bomb)
+                  if (!field[z, k].Bomb)
                   {
                     int fin__6 = 1;
                     int s = -1;
@@ -536,7 +536,7 @@ namespace program
                             // Border cells carry Numb -1, which keeps them out of the count.
                             // Placed mines are built with 0. A cell with two mine neighbours ends
                             // with Numb 2.
-                            if ((field[z + s - 0, k + x2 - 0].Bomb) && (field[z + s - 0, k + x2 - 0].Numb != - 1))
+                            if ((field[z + s, k + x2].Bomb) && (field[z + s, k + x2].Numb != - 1))
                               num__++;
                             if(x2 == fin__7)
                                 break;
@@ -546,11 +546,11 @@ namespace program
                             break;
                         s++;
                       }
-                    field[z - 0, k - 0].Numb = num__;
+                    field[z, k].Numb = num__;
                     // The counter is shared across cells and must go back to zero before the next
                     // one.
                     num__ = 0;
-                    nnn[z - 0, k - 0] = field[z - 0, k - 0].Numb;
+                    nnn[z, k] = field[z, k].Numb;
                   }
                   if(k == fin__5)
                       break;
@@ -570,10 +570,10 @@ namespace program
               if (!(j2 > fin__9))
                 for (;;)
                 {
-                  if (field[i2 - 0, j2 - 0].Bomb)
-                    bbb[i2 - 0, j2 - 0] = 1;
+                  if (field[i2, j2].Bomb)
+                    bbb[i2, j2] = 1;
                   else
-                    bbb[i2 - 0, j2 - 0] = 0;
+                    bbb[i2, j2] = 0;
                   if(j2 == fin__9)
                       break;
                   j2++;
@@ -587,21 +587,21 @@ namespace program
         {
           // Column is x / 50 + 1. The row skips the 50-pixel header strip. A click at (120, 175)
           // maps to cell (3, 3), drawn at (100, 150).
-          if (field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Numb > 0)
+          if (field[x / 50 + 1, (y - 50) / 50 + 1].Numb > 0)
           {
             // Numbered pictures start at index 6: Numb 1 uses pic[6] ("num1.png"), and Numb 3 uses
             // pic[8] ("num3.png").
-            Draw(pic[field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Numb + 6 - 1], x / 50 * 50, ((y - 50) / 50 + 1) * 50);
-            field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Revelation = true;
+            Draw(pic[field[x / 50 + 1, (y - 50) / 50 + 1].Numb + 6 - 1], x / 50 * 50, ((y - 50) / 50 + 1) * 50);
+            field[x / 50 + 1, (y - 50) / 50 + 1].Revelation = true;
           }
-          else if (field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Bomb)
+          else if (field[x / 50 + 1, (y - 50) / 50 + 1].Bomb)
           {
             GraphABC.GraphABC.TextOut(0,20, "DEFEAT");
             defeat = true;
             Draw(pic[16 - 1], x / 50 * 50, ((y - 50) / 50 + 1) * 50);
             // Clearing the hit mine keeps the loop below from drawing "bomb.png" over the
             // "bombed.png" just drawn there.
-            field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Bomb = false;
+            field[x / 50 + 1, (y - 50) / 50 + 1].Bomb = false;
             int fin__ = sq;
             int i = 1;
             if (!(i > fin__))
@@ -614,9 +614,9 @@ namespace program
                   {
                     // Unflagged mines are shown. Flags on cells with no mine get the "nobomb.png"
                     // picture.
-                    if((field[i - 0, j - 0].Bomb) && (!field[i - 0, j - 0].Flag))
+                    if((field[i, j].Bomb) && (!field[i, j].Flag))
                       Draw(pic[1 - 1], i * 50 - 50, j * 50);
-                    if((!field[i - 0, j - 0].Bomb) && (move) && (field[i - 0, j - 0].Flag))
+                    if((!field[i, j].Bomb) && (move) && (field[i, j].Flag))
                       Draw(pic[6 - 1], i * 50 - 50, j * 50);
                     if (j == fin__1)
                       break;
@@ -627,39 +627,39 @@ namespace program
                 i++;
               }
           }
-          else if (field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Numb == 0)
+          else if (field[x / 50 + 1, (y - 50) / 50 + 1].Numb == 0)
           {
             empty(x / 50 + 1, (y - 50) / 50 + 1);
           }
         }
         else if ((button == 2) && (flag == false) && (!defeat))
         {
-          if (!field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Revelation)
+          if (!field[x / 50 + 1, (y - 50) / 50 + 1].Revelation)
           {
             // The question test must come first: a question cell also has Flag false and would
             // otherwise be flagged again. The cycle is question → closed, closed → flag, flag →
             // question.
-            if (field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Question)
+            if (field[x / 50 + 1, (y - 50) / 50 + 1].Question)
             {
               pic[2].Draw((x / 50) * 50, ((y - 50) / 50 + 1) * 50);
-              field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Question = false;
+              field[x / 50 + 1, (y - 50) / 50 + 1].Question = false;
             }
-            else if (field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Flag == false)
+            else if (field[x / 50 + 1, (y - 50) / 50 + 1].Flag == false)
             {
               // Flags are capped at BN, so at most as many cells as there are mines can be flagged
               // at once.
               if (flags > 0)
               {
                 pic[3].Draw((x / 50) * 50, ((y - 50) / 50 + 1) * 50);
-                field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Flag = true;
+                field[x / 50 + 1, (y - 50) / 50 + 1].Flag = true;
                 flags--;
               }
             }
-            else if (field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Flag)
+            else if (field[x / 50 + 1, (y - 50) / 50 + 1].Flag)
             {
               pic[4].Draw((x / 50) * 50, ((y - 50) / 50 + 1) * 50);
-              field[x / 50 + 1 - 0, (y - 50) / 50 + 1 - 0].Question = true;
-              field[x / 50 + 1- 0, (y - 50) / 50 + 1 - 0].Flag = false;
+              field[x / 50 + 1, (y - 50) / 50 + 1].Question = true;
+              field[x / 50 + 1, (y - 50) / 50 + 1].Flag = false;
               // Turning a flag into a question mark gives the flag back.
               flags++;
             }
