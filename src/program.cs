@@ -259,10 +259,10 @@ namespace program
     public static cell[,] field;
     public static int start_x;
     public static int start_y;
-    public static bool flag;
+    public static bool firstClick;
     public static int[,] bombs;
-    public static int[,] bbb;
-    public static int[,] nnn;
+    public static int[,] bombMap;
+    public static int[,] numberMap;
     public static bool defeat;
     public static int BN;
     public static string[] img;
@@ -434,14 +434,14 @@ namespace program
       }
       if ((x > 0) && (x < 500) && (y > 50) && (y < 550))
       {
-        if ((flag) && (button == 1))
+        if ((firstClick) && (button == 1))
         {
           // The flag budget is set only on the first left click, once mines are placed.
           flags = BN;
-          int num__ = 0;
+          int minesAround = 0;
           start_x = x / 50 + 1;
           start_y = (y - 50) / 50 + 1;
-          flag = false;
+          firstClick = false;
           int xs = -1;
           int ys = -1;
           // The last bombs row holds (-1, -1), and xs, ys start at that pair, so the first inBombs
@@ -537,7 +537,7 @@ namespace program
                             // Placed mines are built with 0. A cell with two mine neighbours ends
                             // with Numb 2.
                             if ((field[z + s, k + x2].Bomb) && (field[z + s, k + x2].Numb != - 1))
-                              num__++;
+                              minesAround++;
                             if(x2 == fin__7)
                                 break;
                             x2++;
@@ -546,11 +546,11 @@ namespace program
                             break;
                         s++;
                       }
-                    field[z, k].Numb = num__;
+                    field[z, k].Numb = minesAround;
                     // The counter is shared across cells and must go back to zero before the next
                     // one.
-                    num__ = 0;
-                    nnn[z, k] = field[z, k].Numb;
+                    minesAround = 0;
+                    numberMap[z, k] = field[z, k].Numb;
                   }
                   if(k == fin__5)
                       break;
@@ -571,9 +571,9 @@ namespace program
                 for (;;)
                 {
                   if (field[i2, j2].Bomb)
-                    bbb[i2, j2] = 1;
+                    bombMap[i2, j2] = 1;
                   else
-                    bbb[i2, j2] = 0;
+                    bombMap[i2, j2] = 0;
                   if(j2 == fin__9)
                       break;
                   j2++;
@@ -632,7 +632,7 @@ namespace program
             empty(x / 50 + 1, (y - 50) / 50 + 1);
           }
         }
-        else if ((button == 2) && (flag == false) && (!defeat))
+        else if ((button == 2) && (firstClick == false) && (!defeat))
         {
           if (!field[x / 50 + 1, (y - 50) / 50 + 1].Revelation)
           {
@@ -730,7 +730,7 @@ namespace program
               break;
           j++;
         }
-      flag = true;
+      firstClick = true;
       GraphABC.GraphABC.OnMouseDown = MouseDown_;
     }
     public static void MouseDown(int x, int y, int button)
@@ -764,8 +764,8 @@ namespace program
       if (img == null) img = new string[16];
       if (pic == null) pic = new GraphABC.Picture[16];
       if (bombs == null) bombs = new int[21, 2];
-      if (bbb == null) bbb = new int[12, 12];
-      if (nnn == null) nnn = new int[12, 12];
+      if (bombMap == null) bombMap = new int[12, 12];
+      if (numberMap == null) numberMap = new int[12, 12];
     }
   }
 }
