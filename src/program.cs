@@ -6,12 +6,6 @@ using System.IO;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-
-using System;
-using Microsoft.CSharp;
-using System.CodeDom;
-using System.CodeDom.Compiler;
-
     namespace PABCSystem
     {
         /// <summary>
@@ -169,7 +163,7 @@ using System.CodeDom.Compiler;
             }
             public virtual unsafe void write(void* p)
             {
-                this.write((object)PABCSystem.PointerToString(p));
+                this.write(PABCSystem.PointerToString(p));
             }
             public virtual void writeln()
             {
@@ -214,15 +208,11 @@ using System.CodeDom.Compiler;
             }
             public Diapason(int _low, int _high) : this()
             {
-                Diapason zero_diapason = new Diapason();
-                zero_diapason.__ctor__();
                 this.low = _low;
                 this.high = _high;
             }
             public Diapason(object _low, object _high) : this()
             {
-                Diapason zero_diapason = new Diapason();
-                zero_diapason.__ctor__();
                 this.clow = _low;
                 this.chigh = _high;
             }
@@ -312,7 +302,6 @@ namespace program
     public static bool winCondition()
     {
       {
-        bool result = default (bool);
         bool win = true;
         int x;
         int fin__ = sq;
@@ -341,7 +330,7 @@ namespace program
         {
           GraphABC.GraphABC.TextOut(0,20, "VICTORY!!!");
         }
-        return result;
+        return false;
       }
     }
     public static void Draw(GraphABC.Picture pic, int x, int y)
@@ -424,7 +413,6 @@ namespace program
     }
     public static void MouseDown_(int x, int y, int button)
     {
-      var move = true;
       if ((x > 421) && (y > 7) && (x < 498) && (y < 30))
       {
         // Restart launches a fresh process and ends this one, so all static state starts from
@@ -446,8 +434,8 @@ namespace program
           int ys = -1;
           // The last bombs row holds (-1, -1), and xs, ys start at that pair, so the first inBombs
           // call below is true and forces a random draw.
-          bombs[BN + 1 - 1,0] = xs;
-          bombs[BN + 1 - 1,1] = ys;
+          bombs[BN,0] = xs;
+          bombs[BN,1] = ys;
           int fin__ = BN;
           int b = 1;
           if (!(b > fin__))
@@ -616,7 +604,7 @@ namespace program
                     // picture.
                     if((field[i, j].Bomb) && (!field[i, j].Flag))
                       Draw(pic[1 - 1], i * 50 - 50, j * 50);
-                    if((!field[i, j].Bomb) && (move) && (field[i, j].Flag))
+                    if((!field[i, j].Bomb) && (field[i, j].Flag))
                       Draw(pic[6 - 1], i * 50 - 50, j * 50);
                     if (j == fin__1)
                       break;
